@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BaseQuest : MonoBehaviour
+{
+    public void Completed(bool result)
+    {
+        GTAQuestSystem.inst.QuestCompleted(this, result);
+    }
+}

@@ -1,0 +1,7 @@
+namespace GoTuneAdventure.Analytics
+{
+}
+
+namespace Star.Core
+{
+}
