@@ -1,19 +1,16 @@
-using System;
 using System.Reflection;
 using UnityEngine;
-
-T Set<T>(T script, string field, float value)
-{
-    typeof(T).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(script, value);
-    return script;
-}
 
 var system = new GameObject().AddComponent<GTAQuestSystem>();
 system.quests = new[] { new GameObject().AddComponent<BaseQuest>(), new GameObject().AddComponent<BaseQuest>() };
 var car = new GameObject();
 car.transform.SetParent(system.quests[0].transform);
 car.AddComponent<Rigidbody>();
-Set(Set(car.AddComponent<ComeCloseQuestCompleter>(), "comeCloseDistance", 3), "vehicleSpeed", 1);
+var completer = car.AddComponent<ComeCloseQuestCompleter>();
+foreach (var field in new[] { "comeCloseDistance", "vehicleSpeed" })
+{
+    typeof(ComeCloseQuestCompleter).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(completer, 2f);
+}
 var player = new GameObject { tag = "Player" }.transform;
 player.position = new Vector3 { x = 20 };
 var character = new GameObject();
@@ -31,18 +28,17 @@ var ship = spaceship.targetGO = new GameObject();
 ship.SetActive(false);
 spaceship.disableOnQuest = 1;
 var wreck = new GameObject();
-Set(wreck.AddComponent<IsQuestCompleteThenDestroyGO>(), "destroyTime", 2);
+wreck.AddComponent<IsQuestCompleteThenDestroyGO>();
 var part = new GameObject();
 part.transform.SetParent(new GameObject().transform);
 
 void Play(string step)
 {
     Scene.Step(1);
-    Console.WriteLine($"{step}: progress {system.GetProgress()}; detached: car {car.transform.parent == null}, part {part.transform.parent == null}; shown: gloves {gloves.activeSelf}, bandits {bandits.activeSelf}, spaceship {ship.activeSelf}; still there: character {(bool)character}, wreck {(bool)wreck}");
+    System.Console.WriteLine($"{step}: progress {system.GetProgress()}; detached: car {car.transform.parent == null}, part {part.transform.parent == null}; shown: gloves {gloves.activeSelf}, bandits {bandits.activeSelf}, spaceship {ship.activeSelf}; still there: character {(bool)character}, wreck {(bool)wreck}");
 }
 
 Play("frame 1");
-Play("frame 2");
 player.position = new Vector3 { x = 1 };
 Play("player at the car");
 life.currentHealth = 40;

@@ -35,6 +35,10 @@ public class ComeCloseQuestCompleter : MonoBehaviour
 	
 	void Update ()
     {
+        if (player == null)
+        {
+            return;
+        }
         var dist = (target.position - player.position).magnitude;
         // The quest completes only while both hold: closer than comeCloseDistance and rigidbody
         // speed below vehicleSpeed.

@@ -5,12 +5,12 @@ public class ControllerDeadBandit : MonoBehaviour
 {
 
     /// <summary>
-    /// Only the first instance to run Start keeps this; later ones destroy their own GameObject.
+    /// Only the first instance to run Awake keeps this; later ones destroy their own GameObject.
     /// </summary>
     public static ControllerDeadBandit Instance;
     public GameObject bandits;
     private List<GameObject> _gameObjects;
-    private void Start()
+    private void Awake()
     {
         if (Instance == null)
         {

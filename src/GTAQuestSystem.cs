@@ -20,7 +20,6 @@ public class GTAQuestSystem : MonoBehaviour
 
     public void QuestCompleted(BaseQuest quest, bool result)
     {
-        // Only the current quest's report counts.
         if (quest == CurrentQuest)
         {
             progress += result ? 1 : 0;

@@ -1,4 +1,4 @@
-// A plain stand-in for Unity, the host that can't run here: the members src/ calls, and Scene.
+// A plain stand-in for Unity, which can't run here: the members src/ calls, and Scene.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,7 +54,7 @@ public class Transform : Component
 
     public int childCount => Scene.objects.Count(o => o.transform.parent == this);
 
-    public Transform GetChild(int index) => Scene.objects.Select(o => o.transform).Where(t => t.parent == this).ElementAt(index);
+    public Transform GetChild(int index) => Scene.objects.Where(o => o.transform.parent == this).ElementAt(index).transform;
 
     public void SetParent(Transform p) => parent = p;
 }
@@ -78,7 +78,6 @@ public class GameObject : Object
     {
         var c = new T { gameObject = this };
         components.Add(c);
-        Scene.Call(c, "Awake");
         if (activeSelf)
         {
             Scene.Call(c, "OnEnable");
@@ -112,14 +111,14 @@ public static class Scene
 {
     internal static List<GameObject> objects = new();
     private static List<(float, Action)> due = new();
-    private static HashSet<Component> started = new();
+    private static HashSet<(Component, string)> started = new();
     private static float time;
 
     internal static void Later(float t, Action action) => due.Add((time + t, action));
 
     internal static void Call(Component c, string method)
     {
-        if (c && (method != "Start" || started.Add(c)))
+        if (c && (method is not ("Awake" or "Start") || started.Add((c, method))))
         {
             c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(c, null);
         }
@@ -127,7 +126,7 @@ public static class Scene
 
     public static void Step(float seconds)
     {
-        foreach (var method in new[] { "Start", "FixedUpdate", "Update" })
+        foreach (var method in new[] { "Awake", "Start", "FixedUpdate", "Update" })
         {
             objects.Where(o => o.activeSelf).SelectMany(o => o.components).ToList().ForEach(c => Call(c, method));
         }

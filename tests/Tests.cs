@@ -12,6 +12,7 @@ public class Tests
         ControllerDeadBandit.Instance = null;
         system = new GameObject().AddComponent<GTAQuestSystem>();
         system.quests = new[] { new GameObject().AddComponent<BaseQuest>(), new GameObject().AddComponent<BaseQuest>() };
+        Scene.Step(0);
     }
 
     static T Set<T>(T script, string field, float value)
@@ -23,6 +24,8 @@ public class Tests
     [Fact]
     public void ComeCloseCompletesOnlyWhenNearAndSlow()
     {
+        new GameObject().AddComponent<Rigidbody>().gameObject.AddComponent<ComeCloseQuestCompleter>();
+        Scene.Step(1);
         var car = new GameObject();
         car.transform.SetParent(system.quests[0].transform);
         var rig = car.AddComponent<Rigidbody>();
@@ -46,8 +49,8 @@ public class Tests
         var bandits = new GameObject();
         new GameObject().transform.SetParent(bandits.transform);
         bandits.SetActive(false);
-        system.gameObject.AddComponent<ControllerDeadBandit>().bandits = bandits;
         system.gameObject.AddComponent<ShowBandits>();
+        system.gameObject.AddComponent<ControllerDeadBandit>().bandits = bandits;
         Scene.Step(1);
         Assert.True(bandits.activeSelf);
         var second = new GameObject().AddComponent<ControllerDeadBandit>();
