@@ -24,14 +24,14 @@ public class SpaceshipController : MonoBehaviour {
         }
         GTAQuestSystem.OnQuestCompleted += GTAQuestSystem_OnQuestCompleted;
 
-        int i = GTAQuestSystem.inst.GetProgress();
-        if (i > enableOnQuest)
+        int progress = GTAQuestSystem.inst.GetProgress();
+        if (progress > enableOnQuest)
         {
             targetGO.SetActive(true);
         }
         // Checked second so hiding wins: with enableOnQuest 2 and disableOnQuest 5, progress 3
         // shows it and progress 6 hides it.
-        if (i > disableOnQuest)
+        if (progress > disableOnQuest)
         {
             targetGO.SetActive(false);
         }
@@ -47,12 +47,12 @@ public class SpaceshipController : MonoBehaviour {
     {
         if (completed)
         {
-            int i = GTAQuestSystem.inst.GetProgress();
-            if (i > enableOnQuest)
+            int progress = GTAQuestSystem.inst.GetProgress();
+            if (progress > enableOnQuest)
             {
                 targetGO.SetActive(true);
             }
-            if (i > disableOnQuest)
+            if (progress > disableOnQuest)
             {
                 targetGO.SetActive(false);
             }
