@@ -26,10 +26,10 @@ public class ComeCloseQuestCompleter : MonoBehaviour
         // follows it.
         targetRig.GetComponent<Transform>().SetParent(null);
 
-        var getPlayer = GameObject.FindGameObjectWithTag("Player");
-        if (getPlayer != null)
+        var playerGO = GameObject.FindGameObjectWithTag("Player");
+        if (playerGO != null)
         {
-            player = getPlayer.transform;
+            player = playerGO.transform;
         }
     }
 	
