@@ -20,8 +20,7 @@ public class ControllerDeadBandit : MonoBehaviour
             _gameObjects = new List<GameObject>();
             for (int i = 0; i < bandits.transform.childCount; i++)
             {
-                var child = bandits.transform.GetChild(i).gameObject;
-                _gameObjects.Add(child);
+                _gameObjects.Add(bandits.transform.GetChild(i).gameObject);
             }
         }
         else
